@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class S3GecisControlScript : MonoBehaviour
+{
+    private string gecisTagS = "gecis";
+    private string supurmeTagS = "supurmeobj";
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.gameObject.CompareTag(supurmeTagS))
+        {
+            OnDisable();
+        }
+    }
+    /// <summary>
+    /// Awarding on exit rather than on enter means XP and score come once the gate is fully passed.
+    /// </summary>
+    private void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.gameObject.CompareTag(gecisTagS))
+        {
+            XpEkle();
+        }
+    }
+    private void XpEkle()
+    {
+        S3LevelControlScript.s3LevelControl.XPArttir(S3OdulControlScript.s3OdulControl.arttirilacakXp);
+        S3LevelControlScript.s3LevelControl.ScoreYazdir(S3OdulControlScript.s3OdulControl.arttirlacakScore);
+        // Switching the gate off afterwards stops it paying out twice.
+        OnDisable();
+    }
+    private void OnDisable()
+    {
+        gameObject.SetActive(false);
+    }
+}
