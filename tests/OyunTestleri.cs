@@ -1,0 +1,2 @@
+using Xunit;
+public class Deneme { [Fact] public void Bos() { Program.Baslat(); } }
