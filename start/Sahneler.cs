@@ -108,8 +108,8 @@ public static class Sahneler
         Alan(pause, "mainmenuObj", Buton("MainMenu", panel.transform, pause.MainMenuBut));
         Alan(pause, "shareFbButObj", Buton("ShareFacebook", panel.transform, pause.ShareFacebookBut));
         Alan(pause, "ReResumeObj", Buton("ReResume", panel.transform, pause.ReResumeBut));
-        TextMeshProUGUI scoreText = Bilesen<TextMeshProUGUI>("Score", panel.transform);
-        TextMeshProUGUI bestScoreText = Bilesen<TextMeshProUGUI>("BestScore", panel.transform);
+        TextMeshProUGUI scoreText = Bilesen<TextMeshProUGUI>("PanelScore", panel.transform);
+        TextMeshProUGUI bestScoreText = Bilesen<TextMeshProUGUI>("PanelBestScore", panel.transform);
         TextMeshProUGUI sureText = Bilesen<TextMeshProUGUI>("OdulSure", pauseMenu.transform);
         Alan(pause, "scoreObj", scoreText.gameObject);
         Alan(pause, "scoreText", scoreText);
@@ -232,7 +232,7 @@ public static class Sahneler
         Alan(odul, "x2FireGostergeObj", Gosterge("x2FireIcon", kanvas));
         Alan(odul, "buyukKursunGostergeObj", Gosterge("BuyukKursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("OlumsuzlukIcon", kanvas));
-        Alan(odul, "playerZirhObj", Cisim<OlumsuzlukScript>("Zirh", player.transform, 2, 2));
+        Alan(odul, "playerZirhObj", Cisim<OlumsuzlukScript>("Zirh", player.transform, 2.4f, 2.4f));
         Alan(odul, "playerObj", player);
 
         EngelKontrolScript engel = Nesne("EngelKontrol").AddComponent<EngelKontrolScript>();

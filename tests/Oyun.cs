@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Facebook.Unity;
+using GoogleMobileAds.Api;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game afresh for each test as the start program does (empty stored settings unless
+/// given), and plays it as a player would: taps, touches and time.
+/// </summary>
+static class Oyun
+{
+    public static StringWriter Cikti;
+
+    public static void Baslat(params (string, int)[] kayitlar)
+    {
+        Motor.Sifirla();
+        foreach (Type tur in typeof(Program).Assembly.GetTypes())
+        {
+            foreach (FieldInfo alan in tur.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!alan.IsInitOnly && typeof(UnityEngine.Object).IsAssignableFrom(alan.FieldType))
+                {
+                    alan.SetValue(null, null);
+                }
+            }
+        }
+        typeof(FB).GetProperty("IsInitialized").SetValue(null, false);
+        typeof(FB).GetProperty("IsLoggedIn").SetValue(null, false);
+        BannerView.ekrandakiSayisi = 0;
+        InterstitialAd.gosterilenSayisi = 0;
+        PlayerPrefs.KayitDosyasi = Path.GetTempFileName();
+        foreach (var (anahtar, deger) in kayitlar)
+        {
+            PlayerPrefs.SetInt(anahtar, deger);
+        }
+        Cikti = new StringWriter();
+        Console.SetOut(Cikti);
+        Program.Baslat();
+    }
+
+    public static void Tikla(string ad) => Assert.True(Program.Tikla(ad), ad + " is not shown");
+
+    public static void Bekle(float saniye) => Motor.Bekle(saniye);
+
+    /// <summary>From the main menu through scene select into the scene.</summary>
+    public static void SahneAc(string sahne)
+    {
+        Tikla("Play");
+        Bekle(3);
+        Tikla(sahne);
+        Bekle(3);
+    }
+
+    public static GameObject Nesne(string ad) => Motor.nesneler.First(n => n.name == ad);
+
+    public static bool Gorunuyor(string ad) => Motor.nesneler.Any(n => n.name == ad && n.activeInHierarchy);
+
+    public static string Yazi(string ad) => Nesne(ad).GetComponent<TextMeshProUGUI>().text;
+
+    public static T Deger<T>(object hedef, string alan)
+    {
+        return (T)hedef.GetType().GetField(alan, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(hedef);
+    }
+
+    public static GameObject Player => Nesne("Player");
+
+    /// <summary>The active copies made from a prefab, e.g. the blocks.</summary>
+    public static GameObject[] Kopyalar(string ad) => Motor.nesneler.Where(n => n.name == ad + "(Clone)" && n.activeInHierarchy).ToArray();
+
+    /// <summary>Holds the touch left or right of the player until it stands near x, then lets go.</summary>
+    public static void Sur(float x)
+    {
+        Input.Bas(x > Player.transform.position.x ? 1000 : 0, 800);
+        for (int i = 0; i < 120 && Math.Abs(Player.transform.position.x - x) > 0.25f; i++)
+        {
+            Motor.Kare();
+        }
+        Input.Birak();
+        Motor.Kare();
+    }
+
+    /// <summary>Plays frames until the condition holds, for at most the given seconds.</summary>
+    public static bool Bekle(Func<bool> kosul, float enFazla)
+    {
+        for (int i = 0; i < enFazla * 60; i++)
+        {
+            if (kosul())
+            {
+                return true;
+            }
+            Motor.Kare();
+        }
+        return kosul();
+    }
+}

@@ -1,2 +1,0 @@
-using Xunit;
-public class Deneme { [Fact] public void Bos() { Program.Baslat(); } }
