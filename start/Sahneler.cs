@@ -269,7 +269,7 @@ public static class Sahneler
         GameObject patlama = Bilesen<ParticleSystem>("PlayerPatlama").gameObject;
 
         GameObject player = Player();
-        Hareket(player.AddComponent<S3PlayerMoveScript>(), 10f);
+        Hareket(player.AddComponent<S3PlayerMoveScript>(), 20f);
         Nesne("Gecis", player.transform, 0, 0, "gecis").AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
         Kamera(player.transform);
 
@@ -294,7 +294,10 @@ public static class Sahneler
         S3EngelControlScript engel = Nesne("S3EngelControl").AddComponent<S3EngelControlScript>();
         Alan(engel, "parentEngel", Nesne("Engeller"));
         Alan(engel, "prefabEngel", Cisim<S3EngelScript>("Engel", prefablar, 1.6f, 1, "engel"));
-        Alan(engel, "prefabGecisControl", Cisim<S3GecisControlScript>("GecisControl", prefablar, 10, 1));
+        GameObject gecisControl = Nesne("GecisControl", prefablar);
+        gecisControl.AddComponent<BoxCollider2D>().size = new Vector2(10, 1);
+        gecisControl.AddComponent<S3GecisControlScript>();
+        Alan(engel, "prefabGecisControl", gecisControl);
         Transform[] yuvalar = Konumlar("K", player.transform, UstKonum, -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6);
         for (int i = 0; i < 6; i++)
         {

@@ -74,11 +74,12 @@ static class Oyun
     /// <summary>The active copies made from a prefab, e.g. the blocks.</summary>
     public static GameObject[] Kopyalar(string ad) => Motor.nesneler.Where(n => n.name == ad + "(Clone)" && n.activeInHierarchy).ToArray();
 
-    /// <summary>Holds the touch left or right of the player until it stands near x, then lets go.</summary>
+    /// <summary>Holds the touch beside the player until it reaches x, then lets go.</summary>
     public static void Sur(float x)
     {
-        Input.Bas(x > Player.transform.position.x ? 1000 : 0, 800);
-        for (int i = 0; i < 120 && Math.Abs(Player.transform.position.x - x) > 0.25f; i++)
+        float yon = Math.Sign(x - Player.transform.position.x);
+        Input.Bas(yon > 0 ? 1000 : 0, 200);
+        for (int i = 0; i < 120 && (x - Player.transform.position.x) * yon > 0.15f; i++)
         {
             Motor.Kare();
         }
