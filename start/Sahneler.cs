@@ -204,14 +204,32 @@ public static class Sahneler
         Alan(level, "playerPatlamaObj", patlama);
     }
 
-    static void S1veS2()
+    /// <summary>
+    /// What every play scene holds: the scene control, the inactive prefab holder (returned), the
+    /// canvas and the player's explosion.
+    /// </summary>
+    static Transform OyunSahnesi(out Transform kanvas, out GameObject patlama)
     {
         Nesne("SceneControl").AddComponent<SceneControlScript>();
-        GameObject prefablarNesne = Nesne("Prefablar");
-        prefablarNesne.SetActive(false);
-        Transform prefablar = prefablarNesne.transform;
-        Transform kanvas = Nesne("Canvas").transform;
-        GameObject patlama = Bilesen<ParticleSystem>("PlayerPatlama").gameObject;
+        GameObject prefablar = Nesne("Prefablar");
+        prefablar.SetActive(false);
+        kanvas = Nesne("Canvas").transform;
+        patlama = Bilesen<ParticleSystem>("PlayerPatlama").gameObject;
+        return prefablar.transform;
+    }
+
+    /// <summary>The reward script's pool parent, spawn points, the player's shield and the player.</summary>
+    static void OdulAlanlari(MonoBehaviour odul, Transform[] hedefler, GameObject zirh, GameObject player)
+    {
+        Alan(odul, "odulParent", Nesne("Oduller"));
+        Alan(odul, "odulHedefDizi", hedefler);
+        Alan(odul, "playerZirhObj", zirh);
+        Alan(odul, "playerObj", player);
+    }
+
+    static void S1veS2()
+    {
+        Transform prefablar = OyunSahnesi(out Transform kanvas, out GameObject patlama);
 
         GameObject player = Player();
         Hareket(player.AddComponent<PlayerMoveScript>(), 8f);
@@ -222,18 +240,15 @@ public static class Sahneler
         Buton("Pause", kanvas, level.PauseBut);
 
         OdulControlScript odul = Nesne("OdulControl").AddComponent<OdulControlScript>();
-        Alan(odul, "odulParent", Nesne("Oduller"));
         Alan(odul, "odul1Prefab", Cisim<Odul1Script>("Odul1x2XP", prefablar, 1, 1));
         Alan(odul, "odul2Prefab", Cisim<Odul2Script>("Odul2x2Fire", prefablar, 1, 1));
         Alan(odul, "odul3Prefab", Cisim<Odul3Script>("Odul3BuyukKursun", prefablar, 1, 1));
         Alan(odul, "odul4Prefab", Cisim<Odul4Script>("Odul4Olumsuzluk", prefablar, 1, 1));
-        Alan(odul, "odulHedefDizi", Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4));
         Alan(odul, "x2XPGostergeObj", Gosterge("x2XPIcon", kanvas));
         Alan(odul, "x2FireGostergeObj", Gosterge("x2FireIcon", kanvas));
         Alan(odul, "buyukKursunGostergeObj", Gosterge("BuyukKursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("OlumsuzlukIcon", kanvas));
-        Alan(odul, "playerZirhObj", Cisim<OlumsuzlukScript>("Zirh", player.transform, 2.4f, 2.4f));
-        Alan(odul, "playerObj", player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<OlumsuzlukScript>("Zirh", player.transform, 2.4f, 2.4f), player);
 
         EngelKontrolScript engel = Nesne("EngelKontrol").AddComponent<EngelKontrolScript>();
         GameObject engelPrefab = Cisim<EngelScript>("Engel", prefablar, 1.9f, 1.9f, "engel");
@@ -261,12 +276,7 @@ public static class Sahneler
     /// <summary>Six slots 5/3 apart fill the view's width; a 0.8 wide player fits a gap.</summary>
     static void S3()
     {
-        Nesne("SceneControl").AddComponent<SceneControlScript>();
-        GameObject prefablarNesne = Nesne("Prefablar");
-        prefablarNesne.SetActive(false);
-        Transform prefablar = prefablarNesne.transform;
-        Transform kanvas = Nesne("Canvas").transform;
-        GameObject patlama = Bilesen<ParticleSystem>("PlayerPatlama").gameObject;
+        Transform prefablar = OyunSahnesi(out Transform kanvas, out GameObject patlama);
 
         GameObject player = Player();
         Hareket(player.AddComponent<S3PlayerMoveScript>(), 20f);
@@ -278,18 +288,15 @@ public static class Sahneler
         Buton("Pause", kanvas, level.PauseBut);
 
         S3OdulControlScript odul = Nesne("S3OdulControl").AddComponent<S3OdulControlScript>();
-        Alan(odul, "odulParent", Nesne("Oduller"));
         Alan(odul, "odul1Prefab", Cisim<S3Odul1Script>("Odul1x2XP", prefablar, 1, 1));
         Alan(odul, "odul2Prefab", Cisim<S3Odul2Script>("Odul2x2Score", prefablar, 1, 1));
         Alan(odul, "odul3Prefab", Cisim<S3Odul3Script>("Odul3Kursun", prefablar, 1, 1));
         Alan(odul, "odul4Prefab", Cisim<S3Odul4Script>("Odul4Olumsuzluk", prefablar, 1, 1));
-        Alan(odul, "odulHedefDizi", Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4));
         Alan(odul, "x2XPGostergeObj", Gosterge("x2XPIcon", kanvas));
         Alan(odul, "x2ScoreGostergeObj", Gosterge("x2ScoreIcon", kanvas));
         Alan(odul, "kursunGostergeObj", Gosterge("KursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("OlumsuzlukIcon", kanvas));
-        Alan(odul, "playerZirhObj", Cisim<S3OlumsuzlukScript>("Zirh", player.transform, 2, 2));
-        Alan(odul, "playerObj", player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<S3OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
 
         S3EngelControlScript engel = Nesne("S3EngelControl").AddComponent<S3EngelControlScript>();
         Alan(engel, "parentEngel", Nesne("Engeller"));
@@ -323,13 +330,8 @@ public static class Sahneler
     /// </summary>
     static void S4veS5()
     {
-        Nesne("SceneControl").AddComponent<SceneControlScript>();
+        Transform prefablar = OyunSahnesi(out Transform kanvas, out GameObject patlama);
         Nesne("Renk").AddComponent<RenkScript>();
-        GameObject prefablarNesne = Nesne("Prefablar");
-        prefablarNesne.SetActive(false);
-        Transform prefablar = prefablarNesne.transform;
-        Transform kanvas = Nesne("Canvas").transform;
-        GameObject patlama = Bilesen<ParticleSystem>("PlayerPatlama").gameObject;
 
         GameObject player = Nesne("Player", null, 0, 0, "Player");
         player.AddComponent<CircleCollider2D>().radius = 0.5f;
@@ -378,16 +380,13 @@ public static class Sahneler
         Alan(kursun, "kursunCikisNoktasi1", Nesne("KursunCikis", player.transform, 0, 0.6f).transform);
 
         S4OdulControlScript odul = Nesne("S4OdulControl").AddComponent<S4OdulControlScript>();
-        Alan(odul, "odulParent", Nesne("Oduller"));
         Alan(odul, "odul1Prefab", Cisim<S4Odul1Script>("Odul1x2XP", prefablar, 1, 1));
         Alan(odul, "odul2Prefab", Cisim<S4Odul2Script>("Odul2BuyukKursun", prefablar, 1, 1));
         Alan(odul, "odul3Prefab", Cisim<S4Odul3Script>("Odul3Zirh", prefablar, 1, 1));
-        Alan(odul, "odulHedefDizi", Konumlar("OdulKonum", player.transform, UstKonum + 4, -1.5f, -0.5f, 0.5f, 1.5f));
         Alan(odul, "x2XPGostergeObj", Gosterge("x2XPIcon", kanvas));
         Alan(odul, "buyukKursunGostergeObj", Gosterge("BuyukKursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("ZirhIcon", kanvas));
-        Alan(odul, "playerZirhObj", Cisim<S4OlumsuzlukScript>("Zirh", player.transform, 2, 2));
-        Alan(odul, "playerObj", player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum + 4, -1.5f, -0.5f, 0.5f, 1.5f), Cisim<S4OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
 
         Particles(prefablar, patlama);
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Facebook.Unity;
 using GoogleMobileAds.Api;
@@ -6,8 +7,10 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>The main menu, scene select and the objects kept across scenes.</summary>
-public class MenuTestleri
+public class MenuTestleri : IDisposable
 {
+    public void Dispose() => Oyun.HataOlmadi();
+
     [Fact]
     public void PlayOpensSceneSelectBehindTheTransition()
     {

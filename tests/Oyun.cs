@@ -16,7 +16,7 @@ using Xunit;
 /// </summary>
 static class Oyun
 {
-    public static StringWriter Cikti;
+    public static StringWriter Cikti, Hatalar = new StringWriter();
 
     public static void Baslat(params (string, int)[] kayitlar)
     {
@@ -42,8 +42,12 @@ static class Oyun
         }
         Cikti = new StringWriter();
         Console.SetOut(Cikti);
+        Console.SetError(Hatalar = new StringWriter());
         Program.Baslat();
     }
+
+    /// <summary>A script that threw during the test fails it, as the engine's log would show.</summary>
+    public static void HataOlmadi() => Assert.Equal("", Hatalar.ToString());
 
     public static void Tikla(string ad) => Assert.True(Program.Tikla(ad), ad + " is not shown");
 
@@ -73,6 +77,16 @@ static class Oyun
 
     /// <summary>The active copies made from a prefab, e.g. the blocks.</summary>
     public static GameObject[] Kopyalar(string ad) => Motor.nesneler.Where(n => n.name == ad + "(Clone)" && n.activeInHierarchy).ToArray();
+
+    /// <summary>Puts a pickup of the pool just ahead of the player, as a spawn would, to be touched.</summary>
+    public static void OdulTopla(string odul)
+    {
+        GameObject toplanan = Motor.nesneler.First(n => n.name == odul + "(Clone)");
+        toplanan.transform.position = Player.transform.position + new Vector3(0, 1.5f, 0);
+        toplanan.SetActive(true);
+        Bekle(0.5f);
+        Assert.False(toplanan.activeSelf);
+    }
 
     /// <summary>Holds the touch beside the player until it reaches x, then lets go.</summary>
     public static void Sur(float x)

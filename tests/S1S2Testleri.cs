@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -5,8 +6,10 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>S1 and S2, the numbered blocks, with the pause menu, extra lives and ads.</summary>
-public class S1S2Testleri
+public class S1S2Testleri : IDisposable
 {
+    public void Dispose() => Oyun.HataOlmadi();
+
     static float PlayerY => Oyun.Player.transform.position.y;
 
     /// <summary>Waits for a row just above the player, then steers into its side block.</summary>
@@ -106,11 +109,7 @@ public class S1S2Testleri
         Oyun.SahneAc("S1");
         OdulControlScript oduller = OdulControlScript.odulControl;
         S1LevelKontrolScript level = S1LevelKontrolScript.s1LevelKontrol;
-        GameObject toplanan = Motor.nesneler.First(n => n.name == odul + "(Clone)");
-        toplanan.transform.position = Oyun.Player.transform.position + new Vector3(0, 1.5f, 0);
-        toplanan.SetActive(true);
-        Oyun.Bekle(1);
-        Assert.False(toplanan.activeSelf);
+        Oyun.OdulTopla(odul);
         Assert.True(Oyun.Gorunuyor(ikon));
         Assert.True(Oyun.Gorunuyor("OdulSure"));
         Assert.StartsWith("14.", Oyun.Yazi("OdulSure"));
@@ -143,7 +142,7 @@ public class S1S2Testleri
                 break;
         }
 
-        Oyun.Bekle(14.5f);
+        Oyun.Bekle(15);
         Assert.False(Oyun.Gorunuyor(ikon));
         Assert.False(Oyun.Gorunuyor("OdulSure"));
         Assert.False(Oyun.Gorunuyor("Zirh"));

@@ -1,10 +1,13 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>S3, the gate runner: rows of five blocks with one gap, its rewards, pause and lives.</summary>
-public class S3Testleri
+public class S3Testleri : IDisposable
 {
+    public void Dispose() => Oyun.HataOlmadi();
+
     static float PlayerY => Oyun.Player.transform.position.y;
 
     static readonly float[] Yuvalar = { -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6 };
@@ -90,10 +93,7 @@ public class S3Testleri
         Oyun.Baslat();
         Oyun.SahneAc("S3");
         S3OdulControlScript oduller = S3OdulControlScript.s3OdulControl;
-        GameObject toplanan = Motor.nesneler.First(n => n.name == odul + "(Clone)");
-        toplanan.transform.position = Oyun.Player.transform.position + new Vector3(0, 1.5f, 0);
-        toplanan.SetActive(true);
-        Oyun.Bekle(0.5f);
+        Oyun.OdulTopla(odul);
         Assert.True(Oyun.Gorunuyor(ikon));
         Assert.StartsWith("14.", Oyun.Yazi("OdulSure"));
 

@@ -5,8 +5,10 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>S4 and S5, the colour-match ball, with its rewards, camera, pause and lives.</summary>
-public class S4S5Testleri
+public class S4S5Testleri : IDisposable
 {
+    public void Dispose() => Oyun.HataOlmadi();
+
     static float PlayerY => Oyun.Player.transform.position.y;
 
     static readonly Color[] Renkler = { RenkScript.sari, RenkScript.kirmizi, RenkScript.yesil, RenkScript.mor, RenkScript.mavi, RenkScript.pembe, RenkScript.turkuaz, RenkScript.turuncu, RenkScript.kahverengi, RenkScript.gri };
@@ -122,10 +124,7 @@ public class S4S5Testleri
         Oyun.Baslat();
         Oyun.SahneAc("S4");
         S4OdulControlScript oduller = S4OdulControlScript.s4OdulControl;
-        GameObject toplanan = Motor.nesneler.First(n => n.name == odul + "(Clone)");
-        toplanan.transform.position = Oyun.Player.transform.position + new Vector3(0, 1, 0);
-        toplanan.SetActive(true);
-        Oyun.Bekle(0.3f);
+        Oyun.OdulTopla(odul);
         Assert.True(Oyun.Gorunuyor(ikon));
         Assert.StartsWith("14.", Oyun.Yazi("OdulSure"));
         if (odul == "Odul1x2XP")
