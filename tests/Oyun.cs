@@ -35,7 +35,8 @@ static class Oyun
         typeof(FB).GetProperty("IsLoggedIn").SetValue(null, false);
         BannerView.ekrandakiSayisi = 0;
         InterstitialAd.gosterilenSayisi = 0;
-        PlayerPrefs.KayitDosyasi = Path.GetTempFileName();
+        PlayerPrefs.KayitDosyasi = Path.Combine(Path.GetTempPath(), "oyun-testleri-playerprefs.txt");
+        File.Delete(PlayerPrefs.KayitDosyasi);
         foreach (var (anahtar, deger) in kayitlar)
         {
             PlayerPrefs.SetInt(anahtar, deger);
