@@ -78,13 +78,14 @@ public class MenuTestleri : IDisposable
     [InlineData("S3", "Sc3Music")]
     [InlineData("S4", "Sc4ve5Music")]
     [InlineData("S5", "Sc4ve5Music")]
-    public void MusicFollowsTheScene(string sahne, string klip)
+    public void SceneSelectOpensEachSceneAndTheMusicFollows(string sahne, string klip)
     {
         Oyun.Baslat();
         AudioSource muzik = Oyun.Nesne("Muzik").GetComponent<AudioSource>();
         Assert.Equal("MMMusic", muzik.clip.name);
         Assert.True(muzik.isPlaying);
         Oyun.SahneAc(sahne);
+        Assert.Equal(sahne, SceneManager.GetActiveScene().name);
         Assert.Equal(klip, muzik.clip.name);
 
         Oyun.Tikla("Pause");
@@ -133,12 +134,12 @@ public class MenuTestleri : IDisposable
         Oyun.Baslat();
         SesScript ses = SesScript.sesScript;
         PauseScript pause = PauseScript.pause;
-        Assert.Equal(1, BannerView.ekrandakiSayisi > 0 ? 1 : 0);
+        Assert.True(BannerView.ekrandakiSayisi > 0);
 
         Oyun.Tikla("Play");
         Oyun.Bekle(3);
         Assert.True(BannerView.ekrandakiSayisi > 0);
-        Assert.Contains("SceneSelect", SceneManager.GetActiveScene().name);
+        Assert.Equal("SceneSelect", SceneManager.GetActiveScene().name);
         Oyun.Tikla("S1");
         Oyun.Bekle(3);
         Oyun.Tikla("Pause");

@@ -105,15 +105,13 @@ public class S4S5Testleri : IDisposable
         Assert.Equal("0", Oyun.Yazi("Score"));
         EngeleRenkVer(false);
         Assert.Equal("BEST SCORE: 2", Oyun.Yazi("PanelBestScore"));
-        y0 = PlayerY;
+        float y = PlayerY;
         Oyun.Tikla("ReResume");
-        Assert.Equal(y0 + 5, PlayerY, 3);
+        Assert.Equal(y + 5, PlayerY, 3);
         Assert.Equal("X0", Oyun.Yazi("EkstraCan"));
         Oyun.Bekle(1.2f);
-        Assert.True(Oyun.Player.activeSelf && PlayerY > y0 + 5);
+        Assert.True(Oyun.Player.activeSelf && PlayerY > y + 5);
     }
-
-    static float y0;
 
     [Theory]
     [InlineData("Odul1x2XP", "x2XPIcon")]

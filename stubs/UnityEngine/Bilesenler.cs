@@ -82,9 +82,7 @@ namespace UnityEngine
 
     public abstract class Collider2D : Behaviour
     {
-        public Vector2 offset;
-
-        internal Vector2 merkez => (Vector2)transform.position + offset;
+        internal Vector2 merkez => transform.position;
     }
 
     public class BoxCollider2D : Collider2D

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime { get; internal set; }
-        public static float time => (float)Motor.oyunZamani;
         public static float realtimeSinceStartup => (float)Motor.gercekZaman;
     }
 

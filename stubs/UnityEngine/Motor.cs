@@ -453,6 +453,7 @@ namespace UnityEngine
                     govde.transform.position = govde.transform.position + (Vector3)(govde.velocity * sabitAdim);
                 }
             }
+            // Pairs keep the colliders' order of registration, so a pair is always written the same way.
             List<Collider2D> etkinler = carpistiricilar.Where(c => c.enabled && Canli(c.gameObject)).ToList();
             List<(Collider2D, Collider2D)> simdiki = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < etkinler.Count; i++)
@@ -467,11 +468,11 @@ namespace UnityEngine
             }
             HashSet<(Collider2D, Collider2D)> yeniler = new HashSet<(Collider2D, Collider2D)>(simdiki);
             HashSet<(Collider2D, Collider2D)> eskiler = new HashSet<(Collider2D, Collider2D)>(temaslar);
-            foreach (var (a, b) in temaslar.Where(t => !yeniler.Contains(t) && !yeniler.Contains((t.Item2, t.Item1))))
+            foreach (var (a, b) in temaslar.Where(t => !yeniler.Contains(t)))
             {
                 Tetikle(a, b, "OnTriggerExit2D");
             }
-            foreach (var (a, b) in simdiki.Where(t => !eskiler.Contains(t) && !eskiler.Contains((t.Item2, t.Item1))))
+            foreach (var (a, b) in simdiki.Where(t => !eskiler.Contains(t)))
             {
                 Tetikle(a, b, "OnTriggerEnter2D");
             }
