@@ -38,6 +38,7 @@ public class S1S2Testleri : IDisposable
         Assert.True(Oyun.Bekle(() => Oyun.Yazi("Level") == "2", 200));
         Assert.True(Oyun.Player.activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("normallevel", 1));
+        Assert.Equal(3.85f, S1LevelKontrolScript.s1LevelKontrol.playerDikeyHiz, 3);
 
         Oyun.Baslat(("normallevel", 7));
         Oyun.SahneAc("S1");

@@ -55,6 +55,9 @@ public class S4S5Testleri : IDisposable
         Assert.Equal(0.5f * S4LevelKontrolScript.s4LevelKontrol.BallHizDeger, PlayerY - y, 1);
         Assert.Equal(new Vector2(0, 2475), (Vector2)Oyun.Kopyalar("Zemin").Single().transform.position);
         Assert.False(Oyun.Gorunuyor("Renk4"));
+        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Length == 2, 1));
+        float[] engeller = Oyun.Kopyalar("Engel").Select(e => e.transform.position.y).OrderBy(e => e).ToArray();
+        Assert.Equal(S4LevelKontrolScript.s4LevelKontrol.engelOlusturmaMesafe, engeller[1] - engeller[0], 0.2);
 
         Oyun.Tikla("Renk2");
         Assert.Equal(2, BallColorScript.ballColor.renkDegeri);
