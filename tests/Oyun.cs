@@ -76,6 +76,11 @@ static class Oyun
 
     public static GameObject Player => Nesne("Player");
 
+    public static float PlayerY => Player.transform.position.y;
+
+    /// <summary>How full the scene's XP bar is.</summary>
+    public static float XpDolu => Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount;
+
     /// <summary>The active copies made from a prefab, e.g. the blocks.</summary>
     public static GameObject[] Kopyalar(string ad) => Motor.nesneler.Where(n => n.name == ad + "(Clone)" && n.activeInHierarchy).ToArray();
 

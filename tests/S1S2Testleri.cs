@@ -10,12 +10,10 @@ public class S1S2Testleri : IDisposable
 {
     public void Dispose() => Oyun.HataOlmadi();
 
-    static float PlayerY => Oyun.Player.transform.position.y;
-
     /// <summary>Waits for a row just above the player, then steers into its side block.</summary>
     static void BlogaCarp()
     {
-        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y - PlayerY < 1.6f), 10));
+        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y - Oyun.PlayerY < 1.6f), 10));
         Input.Bas(1000, 800);
         Assert.True(Oyun.Bekle(() => !Oyun.Player.activeSelf, 2));
         Input.Birak();
@@ -33,7 +31,7 @@ public class S1S2Testleri : IDisposable
         string ilkSayi = sayi.text;
         Assert.True(Oyun.Bekle(() => sayi.text != ilkSayi, 5));
         Assert.True(Oyun.Bekle(() => !onundeki.activeSelf, 5));
-        Assert.True(Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount > 0);
+        Assert.True(Oyun.XpDolu > 0);
 
         Assert.True(Oyun.Bekle(() => Oyun.Yazi("Level") == "2", 200));
         Assert.True(Oyun.Player.activeSelf);
@@ -50,11 +48,11 @@ public class S1S2Testleri : IDisposable
     {
         Oyun.Baslat();
         Oyun.SahneAc("S1");
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Input.Bas(900, 400);
         Oyun.Bekle(0.25f);
         Assert.InRange(Oyun.Player.transform.position.x, 0.5f, 4.5f);
-        Assert.True(PlayerY > y);
+        Assert.True(Oyun.PlayerY > y);
         Oyun.Bekle(2);
         Assert.Equal(4.5f, Oyun.Player.transform.position.x);
         Input.Bas(100, 400);
@@ -135,9 +133,9 @@ public class S1S2Testleri : IDisposable
                 Assert.True(Oyun.Gorunuyor("Zirh"));
                 Assert.False(Oyun.Player.GetComponent<BoxCollider2D>().enabled);
                 int xpOnce = Oyun.Deger<int>(level, "xPDegiskeni");
-                Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y - PlayerY < 2.5f), 10));
+                Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y - Oyun.PlayerY < 2.5f), 10));
                 Oyun.Bekle(0.3f);
-                Assert.DoesNotContain(Oyun.Kopyalar("Engel"), e => System.Math.Abs(e.transform.position.x) == 2 && e.transform.position.y - PlayerY < 2.5f);
+                Assert.DoesNotContain(Oyun.Kopyalar("Engel"), e => System.Math.Abs(e.transform.position.x) == 2 && e.transform.position.y - Oyun.PlayerY < 2.5f);
                 Assert.True(Oyun.Player.activeSelf);
                 Assert.True(Oyun.Deger<int>(level, "xPDegiskeni") > xpOnce);
                 break;
@@ -163,9 +161,9 @@ public class S1S2Testleri : IDisposable
         Assert.Equal(0, Time.timeScale);
         Assert.True(Oyun.Gorunuyor("Resume") && Oyun.Gorunuyor("Restart") && Oyun.Gorunuyor("MainMenu"));
         Assert.Equal("PauseAnimGir", Oyun.Nesne("PausePanel").GetComponent<Animator>().oynananDurum);
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Bekle(2);
-        Assert.Equal(y, PlayerY);
+        Assert.Equal(y, Oyun.PlayerY);
 
         Oyun.Tikla("Resume");
         Assert.Equal("PauseAnimCik", Oyun.Nesne("PausePanel").GetComponent<Animator>().oynananDurum);
@@ -175,13 +173,13 @@ public class S1S2Testleri : IDisposable
         Assert.Equal(1, Time.timeScale);
         Assert.False(Oyun.Gorunuyor("PausePanel"));
         Oyun.Bekle(1);
-        Assert.True(PlayerY > y + 3);
+        Assert.True(Oyun.PlayerY > y + 3);
 
         Oyun.Tikla("Pause");
         Oyun.Tikla("Restart");
         Oyun.Bekle(3);
         Assert.Equal("S1", SceneManager.GetActiveScene().name);
-        Assert.InRange(PlayerY, 0, 8);
+        Assert.InRange(Oyun.PlayerY, 0, 8);
         Assert.False(Oyun.Gorunuyor("PausePanel"));
 
         Oyun.Tikla("Pause");
@@ -211,10 +209,10 @@ public class S1S2Testleri : IDisposable
         Oyun.Bekle(3);
         Assert.Equal("X10", Oyun.Yazi("EkstraCan"));
         BlogaCarp();
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Tikla("ReResume");
         Assert.True(Oyun.Player.activeSelf);
-        Assert.Equal(y + 5, PlayerY, 3);
+        Assert.Equal(y + 5, Oyun.PlayerY, 3);
         Assert.False(Oyun.Gorunuyor("PlayerPatlama"));
         Assert.Equal("X9", Oyun.Yazi("EkstraCan"));
         Oyun.Bekle(1.2f);
@@ -276,7 +274,7 @@ public class S1S2Testleri : IDisposable
         Oyun.SahneAc("S1");
         S1LevelKontrolScript.s1LevelKontrol.XPArttir(100000);
         Assert.Equal("2", Oyun.Yazi("Level"));
-        Assert.Equal(0, Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount);
+        Assert.Equal(0, Oyun.XpDolu);
         Assert.Equal(500, Oyun.Deger<int>(S1LevelKontrolScript.s1LevelKontrol, "xpMaxDeger"));
     }
 }

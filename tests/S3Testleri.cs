@@ -8,8 +8,6 @@ public class S3Testleri : IDisposable
 {
     public void Dispose() => Oyun.HataOlmadi();
 
-    static float PlayerY => Oyun.Player.transform.position.y;
-
     static readonly float[] Yuvalar = { -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6 };
 
     /// <summary>
@@ -18,13 +16,13 @@ public class S3Testleri : IDisposable
     /// </summary>
     static void BosluktanGec()
     {
-        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("GecisControl").Any(g => g.transform.position.y > PlayerY + 1.5f && g.transform.position.y < PlayerY + 4.5f), 3));
-        GameObject kapi = Oyun.Kopyalar("GecisControl").Where(g => g.transform.position.y > PlayerY + 1.5f).OrderBy(g => g.transform.position.y).First();
+        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("GecisControl").Any(g => g.transform.position.y > Oyun.PlayerY + 1.5f && g.transform.position.y < Oyun.PlayerY + 4.5f), 3));
+        GameObject kapi = Oyun.Kopyalar("GecisControl").Where(g => g.transform.position.y > Oyun.PlayerY + 1.5f).OrderBy(g => g.transform.position.y).First();
         GameObject[] satir = Oyun.Kopyalar("Engel").Where(e => e.transform.position.y == kapi.transform.position.y).ToArray();
         Assert.Equal(5, satir.Length);
         float bosluk = kapi.transform.position.x + Yuvalar.Single(x => satir.All(e => System.Math.Abs(e.transform.position.x - kapi.transform.position.x - x) > 0.1f));
         Oyun.Sur(bosluk);
-        Assert.True(Oyun.Bekle(() => PlayerY > kapi.transform.position.y + 1, 3));
+        Assert.True(Oyun.Bekle(() => Oyun.PlayerY > kapi.transform.position.y + 1, 3));
         Oyun.Sur(0);
     }
 
@@ -39,7 +37,7 @@ public class S3Testleri : IDisposable
             BosluktanGec();
             Assert.True(Oyun.Player.activeSelf);
             Assert.Equal(i.ToString(), Oyun.Yazi("Score"));
-            Assert.Equal(i * 5 / 150f, Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+            Assert.Equal(i * 5 / 150f, Oyun.XpDolu, 3);
         }
 
         Assert.True(Oyun.Bekle(() => !Oyun.Player.activeSelf, 5));
@@ -73,14 +71,14 @@ public class S3Testleri : IDisposable
         Assert.Equal(xpMax, Oyun.Deger<int>(s3, "xpMaxDeger"));
         Assert.Equal(hiz, s3.playerDikeyHiz, 3);
         Assert.Equal(aralik, s3.EngelOdulGostermeSiniri, 3);
-        Assert.Equal(0, Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount);
+        Assert.Equal(0, Oyun.XpDolu);
 
         Oyun.Tikla("Pause");
         Oyun.Tikla("Resume");
         Oyun.Bekle(1.2f);
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Bekle(0.5f);
-        Assert.Equal(hiz * 0.5f, PlayerY - y, 1);
+        Assert.Equal(hiz * 0.5f, Oyun.PlayerY - y, 1);
     }
 
     [Theory]
@@ -104,7 +102,7 @@ public class S3Testleri : IDisposable
             case "Odul2x2Score":
                 BosluktanGec();
                 Assert.Equal(odul == "Odul2x2Score" ? "2" : "1", Oyun.Yazi("Score"));
-                Assert.Equal((odul == "Odul1x2XP" ? 10 : 5) / 150f, Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+                Assert.Equal((odul == "Odul1x2XP" ? 10 : 5) / 150f, Oyun.XpDolu, 3);
                 break;
             default:
                 bool kursun = odul == "Odul3Kursun";
@@ -112,7 +110,7 @@ public class S3Testleri : IDisposable
                 Assert.Equal(!kursun, Oyun.Gorunuyor("Zirh") && !Oyun.Player.GetComponent<BoxCollider2D>().enabled);
                 Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("GecisControl").Length > 0, 3));
                 GameObject kapi = Oyun.Kopyalar("GecisControl")[0];
-                Assert.True(Oyun.Bekle(() => kapi.transform.position.y < PlayerY - 1.5f, 4));
+                Assert.True(Oyun.Bekle(() => kapi.transform.position.y < Oyun.PlayerY - 1.5f, 4));
                 Assert.True(Oyun.Player.activeSelf);
                 break;
         }
@@ -135,12 +133,12 @@ public class S3Testleri : IDisposable
         Oyun.Baslat();
         Oyun.SahneAc("S3");
         Oyun.Tikla("Pause");
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Bekle(1);
-        Assert.Equal(y, PlayerY);
+        Assert.Equal(y, Oyun.PlayerY);
         Oyun.Tikla("Resume");
         Oyun.Bekle(1.2f);
-        Assert.True(PlayerY > y);
+        Assert.True(Oyun.PlayerY > y);
 
         Assert.True(Oyun.Bekle(() => !Oyun.Player.activeSelf, 5));
         Oyun.Tikla("ShareFacebook");
@@ -148,12 +146,12 @@ public class S3Testleri : IDisposable
         Oyun.Tikla("Restart");
         Oyun.Bekle(3);
         Assert.True(Oyun.Bekle(() => !Oyun.Player.activeSelf, 5));
-        y = PlayerY;
+        y = Oyun.PlayerY;
         Oyun.Tikla("ReResume");
-        Assert.Equal(y + 5, PlayerY, 3);
+        Assert.Equal(y + 5, Oyun.PlayerY, 3);
         Assert.Equal("X0", Oyun.Yazi("EkstraCan"));
         Oyun.Bekle(1.2f);
         Assert.True(Oyun.Player.activeSelf);
-        Assert.True(PlayerY > y + 5);
+        Assert.True(Oyun.PlayerY > y + 5);
     }
 }

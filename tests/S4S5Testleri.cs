@@ -9,25 +9,23 @@ public class S4S5Testleri : IDisposable
 {
     public void Dispose() => Oyun.HataOlmadi();
 
-    static float PlayerY => Oyun.Player.transform.position.y;
-
     static readonly Color[] Renkler = { RenkScript.sari, RenkScript.kirmizi, RenkScript.yesil, RenkScript.mor, RenkScript.mavi, RenkScript.pembe, RenkScript.turkuaz, RenkScript.turuncu, RenkScript.kahverengi, RenkScript.gri };
-
-    static float Dolu => Oyun.Nesne("XP").GetComponent<UnityEngine.UI.Image>().fillAmount;
 
     static GameObject SiradakiEngel()
     {
-        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y > PlayerY && e.transform.position.y < PlayerY + 6), 3));
-        return Oyun.Kopyalar("Engel").Where(e => e.transform.position.y > PlayerY).OrderBy(e => e.transform.position.y).First();
+        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Any(e => e.transform.position.y > Oyun.PlayerY && e.transform.position.y < Oyun.PlayerY + 6), 3));
+        return Oyun.Kopyalar("Engel").Where(e => e.transform.position.y > Oyun.PlayerY).OrderBy(e => e.transform.position.y).First();
     }
+
+    static int RenkNo(GameObject engel) => Array.IndexOf(Renkler, engel.GetComponent<SpriteRenderer>().color) + 1;
 
     /// <summary>Taps the colour of the block coming near, if one is.</summary>
     static bool RengiTut()
     {
-        GameObject engel = Oyun.Kopyalar("Engel").FirstOrDefault(e => e.transform.position.y > PlayerY && e.transform.position.y < PlayerY + 6);
+        GameObject engel = Oyun.Kopyalar("Engel").FirstOrDefault(e => e.transform.position.y > Oyun.PlayerY && e.transform.position.y < Oyun.PlayerY + 6);
         if (engel != null)
         {
-            Oyun.Tikla("Renk" + (Array.IndexOf(Renkler, engel.GetComponent<SpriteRenderer>().color) + 1));
+            Oyun.Tikla("Renk" + RenkNo(engel));
         }
         return true;
     }
@@ -36,7 +34,7 @@ public class S4S5Testleri : IDisposable
     static void EngeleRenkVer(bool ayni)
     {
         GameObject engel = SiradakiEngel();
-        int renk = Array.IndexOf(Renkler, engel.GetComponent<SpriteRenderer>().color) + 1;
+        int renk = RenkNo(engel);
         Oyun.Tikla("Renk" + (ayni ? renk : renk % 3 + 1));
         Assert.True(Oyun.Bekle(() => !engel.activeSelf || !Oyun.Player.activeSelf, 3));
     }
@@ -49,10 +47,10 @@ public class S4S5Testleri : IDisposable
         Assert.Equal("10", Oyun.Yazi("Level"));
         Transform top = Oyun.Nesne("Top").transform;
         float aci = top.rotation.eulerAngles.z;
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Bekle(0.5f);
         Assert.NotEqual(aci, top.rotation.eulerAngles.z);
-        Assert.Equal(0.5f * S4LevelKontrolScript.s4LevelKontrol.BallHizDeger, PlayerY - y, 1);
+        Assert.Equal(0.5f * S4LevelKontrolScript.s4LevelKontrol.BallHizDeger, Oyun.PlayerY - y, 1);
         Assert.Equal(new Vector2(0, 2475), (Vector2)Oyun.Kopyalar("Zemin").Single().transform.position);
         Assert.False(Oyun.Gorunuyor("Renk4"));
         Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("Engel").Length == 2, 1));
@@ -65,7 +63,7 @@ public class S4S5Testleri : IDisposable
 
         EngeleRenkVer(true);
         Assert.True(Oyun.Player.activeSelf);
-        Assert.Equal(0.0455, Dolu, 0.0001);
+        Assert.Equal(0.0455, Oyun.XpDolu, 0.0001);
         EngeleRenkVer(false);
         Assert.False(Oyun.Player.activeSelf);
         Assert.True(Oyun.Gorunuyor("PlayerPatlama") && Oyun.Gorunuyor("PausePanel"));
@@ -108,12 +106,12 @@ public class S4S5Testleri : IDisposable
         Assert.Equal("0", Oyun.Yazi("Score"));
         EngeleRenkVer(false);
         Assert.Equal("BEST SCORE: 2", Oyun.Yazi("PanelBestScore"));
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Tikla("ReResume");
-        Assert.Equal(y + 5, PlayerY, 3);
+        Assert.Equal(y + 5, Oyun.PlayerY, 3);
         Assert.Equal("X0", Oyun.Yazi("EkstraCan"));
         Oyun.Bekle(1.2f);
-        Assert.True(Oyun.Player.activeSelf && PlayerY > y + 5);
+        Assert.True(Oyun.Player.activeSelf && Oyun.PlayerY > y + 5);
     }
 
     [Theory]
@@ -132,7 +130,7 @@ public class S4S5Testleri : IDisposable
         {
             Assert.Equal(10, S4LevelKontrolScript.s4LevelKontrol.ArttirilacakXpDegeri);
             EngeleRenkVer(true);
-            Assert.Equal(0.1f, Dolu, 3);
+            Assert.Equal(0.1f, Oyun.XpDolu, 3);
         }
         else
         {
@@ -140,7 +138,7 @@ public class S4S5Testleri : IDisposable
             Assert.Equal(odul == "Odul2BuyukKursun", Oyun.Kopyalar("BuyukKursun").Length > 0);
             Oyun.Bekle(5);
             Assert.True(Oyun.Player.activeSelf);
-            Assert.True(Dolu >= 0.1f);
+            Assert.True(Oyun.XpDolu >= 0.1f);
         }
 
         Assert.True(Oyun.Bekle(() => RengiTut() && !Oyun.Gorunuyor(ikon), 16));
@@ -176,13 +174,13 @@ public class S4S5Testleri : IDisposable
         Oyun.Baslat();
         Oyun.SahneAc("S5");
         Oyun.Tikla("Pause");
-        float y = PlayerY;
+        float y = Oyun.PlayerY;
         Oyun.Bekle(1);
-        Assert.Equal(y, PlayerY);
+        Assert.Equal(y, Oyun.PlayerY);
         Assert.True(Oyun.Gorunuyor("Resume"));
         Oyun.Tikla("Resume");
         Oyun.Bekle(1.2f);
-        Assert.True(PlayerY > y);
+        Assert.True(Oyun.PlayerY > y);
         Assert.False(Oyun.Gorunuyor("PausePanel"));
     }
 
@@ -221,7 +219,7 @@ public class S4S5Testleri : IDisposable
         Oyun.SahneAc("S4");
         S4LevelKontrolScript.s4LevelKontrol.XPArttir(1000);
         Assert.Equal("2", Oyun.Yazi("Level"));
-        Assert.Equal(0, Dolu);
+        Assert.Equal(0, Oyun.XpDolu);
 
         Oyun.Tikla("Renk3");
         GameButScript.gameBut.RenkBut(0);
