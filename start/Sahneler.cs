@@ -9,11 +9,12 @@ using UnityEngine.UI;
 /// The scenes, made in code as the editor would have laid them out: the objects with their scripts,
 /// the serialized fields set as the inspector would, tags, colliders and the prefabs the pools copy.
 /// Art is not made: sprites and clips are blank named placeholders. The play scenes' player starts
-/// at 0, 0 with the camera above it; rows and pickups appear above the view and come down to it.
+/// at 0, 0 with the camera above it at x 0; rows and pickups appear above the view and come down to
+/// it.
 /// </summary>
 public static class Sahneler
 {
-    const float UstKonum = 17f; // satir ve odul noktalarinin playera gore yuksekligi, gorusun ustu
+    const float UstKonum = 11f; // satir ve odul noktalarinin kameraya gore yuksekligi (playerin 17 ustu), gorusun ustu
 
     public static void Kaydet()
     {
@@ -30,7 +31,7 @@ public static class Sahneler
     {
         GameObject nesne = new GameObject(ad);
         nesne.tag = etiket;
-        nesne.transform.position = (ebeveyn == null ? new Vector3(0, 0, 0) : ebeveyn.position) + new Vector3(x, y, 0);
+        nesne.transform.position = (ebeveyn == null ? new Vector2(0, 0) : (Vector2)ebeveyn.position) + new Vector2(x, y);
         nesne.transform.parent = ebeveyn;
         return nesne;
     }
@@ -154,10 +155,6 @@ public static class Sahneler
         }
     }
 
-    /// <summary>
-    /// The player with its camera (orthographicSize 8, the view from 2 below the player to 14
-    /// above), the sweeper below the view and the bullet remover at its top.
-    /// </summary>
     static GameObject Player()
     {
         GameObject player = Nesne("Player", null, 0, 0, "Player");
@@ -166,14 +163,21 @@ public static class Sahneler
         return player;
     }
 
-    static void Kamera(Transform player)
+    /// <summary>
+    /// The camera (orthographicSize 8, the view from 2 below the player to 14 above) follows the
+    /// player's height at x 0, with the sweeper below the view and the bullet remover at its top.
+    /// The row slots and pickup points hang under it too.
+    /// </summary>
+    static Transform Kamera(Transform player)
     {
-        GameObject kamera = Nesne("Main Camera", player, 0, 6, "MainCamera");
+        GameObject kamera = Nesne("Main Camera", null, 0, 6, "MainCamera");
         kamera.transform.position = kamera.transform.position + new Vector3(0, 0, -10);
         kamera.AddComponent<Camera>();
         Alan(kamera.AddComponent<KameraAyarScript>(), "orthographicSize", 8f);
-        Nesne("Supurme", player, 0, -4, "supurmeobj").AddComponent<BoxCollider2D>().size = new Vector2(30, 1);
-        Nesne("KursunKaldirma", player, 0, 15, "kursunkaldirmaobj").AddComponent<BoxCollider2D>().size = new Vector2(30, 2);
+        Alan(kamera.AddComponent<KameraTakipScript>(), "playerTransform", player);
+        Nesne("Supurme", kamera.transform, 0, -10, "supurmeobj").AddComponent<BoxCollider2D>().size = new Vector2(30, 1);
+        Nesne("KursunKaldirma", kamera.transform, 0, 9, "kursunkaldirmaobj").AddComponent<BoxCollider2D>().size = new Vector2(30, 2);
+        return kamera.transform;
     }
 
     static void Hareket(MonoBehaviour hareket, float yatayHiz)
@@ -233,7 +237,7 @@ public static class Sahneler
 
         GameObject player = Player();
         Hareket(player.AddComponent<PlayerMoveScript>(), 8f);
-        Kamera(player.transform);
+        Transform kamera = Kamera(player.transform);
 
         S1LevelKontrolScript level = Nesne("S1LevelKontrol").AddComponent<S1LevelKontrolScript>();
         LevelAlanlari(level, kanvas, "levelSayisiText", "XpImage", player, patlama);
@@ -248,14 +252,14 @@ public static class Sahneler
         Alan(odul, "x2FireGostergeObj", Gosterge("x2FireIcon", kanvas));
         Alan(odul, "buyukKursunGostergeObj", Gosterge("BuyukKursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("OlumsuzlukIcon", kanvas));
-        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<OlumsuzlukScript>("Zirh", player.transform, 2.4f, 2.4f), player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", kamera, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<OlumsuzlukScript>("Zirh", player.transform, 2.4f, 2.4f), player);
 
         EngelKontrolScript engel = Nesne("EngelKontrol").AddComponent<EngelKontrolScript>();
         GameObject engelPrefab = Cisim<EngelScript>("Engel", prefablar, 1.9f, 1.9f, "engel");
         Alan(engelPrefab.GetComponent<EngelScript>(), "myChildTextMesh", Bilesen<TextMesh>("Sayi", engelPrefab.transform));
         Alan(engel, "parentEngel", Nesne("Engeller"));
         Alan(engel, "prefabEngel", engelPrefab);
-        Alan(engel, "engelKonumDizi", Konumlar("EngelKonum", player.transform, UstKonum, -4, -2, 0, 2, 4));
+        Alan(engel, "engelKonumDizi", Konumlar("EngelKonum", kamera, UstKonum, -4, -2, 0, 2, 4));
 
         KursunKontrolScript kursun = Nesne("KursunKontrol").AddComponent<KursunKontrolScript>();
         Alan(kursun, "parentKursun", Nesne("Kursunlar"));
@@ -279,9 +283,9 @@ public static class Sahneler
         Transform prefablar = OyunSahnesi(out Transform kanvas, out GameObject patlama);
 
         GameObject player = Player();
-        Hareket(player.AddComponent<S3PlayerMoveScript>(), 20f);
+        Hareket(player.AddComponent<S3PlayerMoveScript>(), 20f); // 8 ile level 9dan sonra bir uctaki bosluktan obur uctakine yetisilemiyor
         Nesne("Gecis", player.transform, 0, 0, "gecis").AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
-        Kamera(player.transform);
+        Transform kamera = Kamera(player.transform);
 
         S3LevelControlScript level = Nesne("S3LevelControl").AddComponent<S3LevelControlScript>();
         LevelAlanlari(level, kanvas, "levelSayisiText", "XpImage", player, patlama);
@@ -296,7 +300,7 @@ public static class Sahneler
         Alan(odul, "x2ScoreGostergeObj", Gosterge("x2ScoreIcon", kanvas));
         Alan(odul, "kursunGostergeObj", Gosterge("KursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("OlumsuzlukIcon", kanvas));
-        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<S3OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", kamera, UstKonum, -4, -2.4f, -0.8f, 0.8f, 2.4f, 4), Cisim<S3OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
 
         S3EngelControlScript engel = Nesne("S3EngelControl").AddComponent<S3EngelControlScript>();
         Alan(engel, "parentEngel", Nesne("Engeller"));
@@ -305,12 +309,12 @@ public static class Sahneler
         gecisControl.AddComponent<BoxCollider2D>().size = new Vector2(10, 1);
         gecisControl.AddComponent<S3GecisControlScript>();
         Alan(engel, "prefabGecisControl", gecisControl);
-        Transform[] yuvalar = Konumlar("K", player.transform, UstKonum, -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6);
+        Transform[] yuvalar = Konumlar("K", kamera, UstKonum, -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6);
         for (int i = 0; i < 6; i++)
         {
             Alan(engel, "K" + (i + 1), yuvalar[i]);
         }
-        Alan(engel, "GecisControlKonum", Nesne("GecisControlKonum", player.transform, 0, UstKonum).transform);
+        Alan(engel, "GecisControlKonum", Nesne("GecisControlKonum", kamera, 0, UstKonum).transform);
 
         S3KursunKontrolScript kursun = Nesne("S3KursunKontrol").AddComponent<S3KursunKontrolScript>();
         Alan(kursun, "parentKursun", Nesne("Kursunlar"));
@@ -362,12 +366,12 @@ public static class Sahneler
         BallMoveScript hareket = player.AddComponent<BallMoveScript>();
         Alan(hareket, "childTransform", top.transform);
         Hareket(hareket, 8f);
-        Kamera(player.transform);
+        Transform kamera = Kamera(player.transform);
 
         S4EngelControlScript engel = Nesne("S4EngelControl").AddComponent<S4EngelControlScript>();
         Alan(engel, "engelParent", Nesne("Engeller"));
         Alan(engel, "engelPrefab", Cisim<S4EngelScript>("Engel", prefablar, 20, 0.5f, "engel"));
-        Alan(engel, "hedefTransform", Nesne("EngelHedef", player.transform, 0, UstKonum).transform);
+        Alan(engel, "hedefTransform", Nesne("EngelHedef", kamera, 0, UstKonum).transform);
 
         S4YolControlScript yol = Nesne("S4YolControl").AddComponent<S4YolControlScript>();
         Alan(yol, "yolParent", Nesne("Yol"));
@@ -386,7 +390,7 @@ public static class Sahneler
         Alan(odul, "x2XPGostergeObj", Gosterge("x2XPIcon", kanvas));
         Alan(odul, "buyukKursunGostergeObj", Gosterge("BuyukKursunIcon", kanvas));
         Alan(odul, "olumsuzlukGostergeObj", Gosterge("ZirhIcon", kanvas));
-        OdulAlanlari(odul, Konumlar("OdulKonum", player.transform, UstKonum + 4, -1.5f, -0.5f, 0.5f, 1.5f), Cisim<S4OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
+        OdulAlanlari(odul, Konumlar("OdulKonum", kamera, UstKonum + 4, -1.5f, -0.5f, 0.5f, 1.5f), Cisim<S4OlumsuzlukScript>("Zirh", player.transform, 2, 2), player);
 
         Particles(prefablar, patlama);
     }

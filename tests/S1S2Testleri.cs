@@ -44,19 +44,17 @@ public class S1S2Testleri : IDisposable
     }
 
     [Fact]
-    public void HeldTouchSteersThePlayerWithinTheSideLimits()
+    public void HeldTouchSteersThePlayerToTheTouchedXWithinTheSideLimits()
     {
         Oyun.Baslat();
         Oyun.SahneAc("S1");
         float y = Oyun.PlayerY;
-        Input.Bas(900, 400);
-        Oyun.Bekle(0.25f);
-        Assert.InRange(Oyun.Player.transform.position.x, 0.5f, 4.5f);
-        Assert.True(Oyun.PlayerY > y);
+        Input.Bas(800, 200);
         Oyun.Bekle(2);
-        Assert.Equal(4.5f, Oyun.Player.transform.position.x);
-        Input.Bas(100, 400);
-        Oyun.Bekle(3);
+        Assert.Equal(3, Oyun.Player.transform.position.x, 0.2);
+        Assert.True(Oyun.PlayerY > y);
+        Input.Bas(0, 200);
+        Oyun.Bekle(2);
         Assert.Equal(-4.5f, Oyun.Player.transform.position.x);
     }
 

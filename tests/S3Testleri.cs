@@ -11,19 +11,18 @@ public class S3Testleri : IDisposable
     static readonly float[] Yuvalar = { -25f / 6, -2.5f, -5f / 6, 5f / 6, 2.5f, 25f / 6 };
 
     /// <summary>
-    /// Waits until the next row is near, steers into its gap, climbs through it and steers back to
-    /// the middle, where the rows that come next are laid around the player.
+    /// Steers into the gap of the next row as soon as it is laid and climbs through it, or into one
+    /// of its blocks and waits for the run to end.
     /// </summary>
-    static void BosluktanGec()
+    static void BosluktanGec(bool blogaCarp = false)
     {
-        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("GecisControl").Any(g => g.transform.position.y > Oyun.PlayerY + 1.5f && g.transform.position.y < Oyun.PlayerY + 4.5f), 3));
+        Assert.True(Oyun.Bekle(() => Oyun.Kopyalar("GecisControl").Any(g => g.transform.position.y > Oyun.PlayerY + 1.5f), 3));
         GameObject kapi = Oyun.Kopyalar("GecisControl").Where(g => g.transform.position.y > Oyun.PlayerY + 1.5f).OrderBy(g => g.transform.position.y).First();
         GameObject[] satir = Oyun.Kopyalar("Engel").Where(e => e.transform.position.y == kapi.transform.position.y).ToArray();
         Assert.Equal(5, satir.Length);
         float bosluk = kapi.transform.position.x + Yuvalar.Single(x => satir.All(e => System.Math.Abs(e.transform.position.x - kapi.transform.position.x - x) > 0.1f));
-        Oyun.Sur(bosluk);
-        Assert.True(Oyun.Bekle(() => Oyun.PlayerY > kapi.transform.position.y + 1, 3));
-        Oyun.Sur(0);
+        Oyun.Sur(blogaCarp ? satir[0].transform.position.x : bosluk);
+        Assert.True(Oyun.Bekle(() => blogaCarp ? !Oyun.Player.activeSelf : Oyun.PlayerY > kapi.transform.position.y + 1, 3));
     }
 
     [Fact]
@@ -40,7 +39,7 @@ public class S3Testleri : IDisposable
             Assert.Equal(i * 5 / 150f, Oyun.XpDolu, 3);
         }
 
-        Assert.True(Oyun.Bekle(() => !Oyun.Player.activeSelf, 5));
+        BosluktanGec(blogaCarp: true);
         Assert.Equal("SCORE: 3", Oyun.Yazi("PanelScore"));
         Assert.Equal("BEST SCORE: 3", Oyun.Yazi("PanelBestScore"));
         Assert.Equal(3, PlayerPrefs.GetInt("S3BestScore", 0));
