@@ -20,7 +20,7 @@ public class S3Testleri : IDisposable
         GameObject kapi = Oyun.Kopyalar("GecisControl").Where(g => g.transform.position.y > Oyun.PlayerY + 1.5f).OrderBy(g => g.transform.position.y).First();
         GameObject[] satir = Oyun.Kopyalar("Engel").Where(e => e.transform.position.y == kapi.transform.position.y).ToArray();
         Assert.Equal(5, satir.Length);
-        float bosluk = kapi.transform.position.x + Yuvalar.Single(x => satir.All(e => System.Math.Abs(e.transform.position.x - kapi.transform.position.x - x) > 0.1f));
+        float bosluk = Yuvalar.Single(x => satir.All(e => System.Math.Abs(e.transform.position.x - x) > 0.1f));
         Oyun.Sur(blogaCarp ? satir[0].transform.position.x : bosluk);
         Assert.True(Oyun.Bekle(() => blogaCarp ? !Oyun.Player.activeSelf : Oyun.PlayerY > kapi.transform.position.y + 1, 3));
     }
