@@ -8,7 +8,7 @@ public class BuyukKursunScript : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(kursunKaldirmaTagS))
         {
-            OnDisable();
+            Kapat();
         }
 
         if (collision.gameObject.CompareTag(engelTagS))
@@ -18,10 +18,10 @@ public class BuyukKursunScript : MonoBehaviour
             collision.gameObject.GetComponent<EngelScript>().SayiAzalt(S1LevelKontrolScript.s1LevelKontrol.buyukKursunHasari);
             // The burst appears at the bullet's position in the obstacle's sprite colour.
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform,collision.gameObject.GetComponent<SpriteRenderer>().color);
-            OnDisable();
+            Kapat();
         }
     }
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

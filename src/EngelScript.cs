@@ -106,7 +106,7 @@ public class EngelScript : MonoBehaviour
 
         if (collision.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
     }
 
@@ -138,14 +138,14 @@ public class EngelScript : MonoBehaviour
 
             ParticleControlScript.particleControl.KucukKareParticleGoster(transform, mySpriteRend.color);
 
-            OnDisable();
+            Kapat();
         }
 
         // Recolour so the colour tracks the remaining number.
         RastgeleRenkBelirle();
     }
 
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

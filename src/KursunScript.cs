@@ -10,7 +10,7 @@ public class KursunScript : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(kursunKaldirmaTagS))
         {
-            OnDisable();
+            Kapat();
         }
 
         if (collision.gameObject.CompareTag(engelTagS))
@@ -22,11 +22,11 @@ public class KursunScript : MonoBehaviour
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform,collision.gameObject.GetComponent<SpriteRenderer>().color);
 
             // The bullet deactivates after striking an obstacle.
-            OnDisable();
+            Kapat();
         }
     }
 
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

@@ -37,17 +37,17 @@ public class Odul1Script : MonoBehaviour
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color);
 
             OdulControlScript.odulControl.Odul1x2XPAc();
-            OnDisable();
+            Kapat();
         }
 
         // Touching the sweep object removes the pickup without granting anything.
         if (other.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
     }
 
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

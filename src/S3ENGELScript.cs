@@ -39,16 +39,16 @@ public class S3EngelScript : MonoBehaviour
         }
         if (collision.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
     }
     public void ParticleCalistirVeKapa()
     {
         // The particles take the obstacle's colour before the obstacle switches off.
         ParticleControlScript.particleControl.KucukKareParticleGoster(gameObject.transform, mySpriteRend.color);
-        OnDisable();
+        Kapat();
     }
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

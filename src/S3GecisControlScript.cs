@@ -9,7 +9,7 @@ public class S3GecisControlScript : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
     }
     /// <summary>
@@ -27,9 +27,9 @@ public class S3GecisControlScript : MonoBehaviour
         S3LevelControlScript.s3LevelControl.XPArttir(S3OdulControlScript.s3OdulControl.arttirilacakXp);
         S3LevelControlScript.s3LevelControl.ScoreYazdir(S3OdulControlScript.s3OdulControl.arttirlacakScore);
         // Switching the gate off afterwards stops it paying out twice.
-        OnDisable();
+        Kapat();
     }
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

@@ -9,7 +9,7 @@ public class S3KursunScript : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(kursunKaldirmaTagS))
         {
-            OnDisable();
+            Kapat();
         }
         if (collision.gameObject.CompareTag(engelTagS))
         {
@@ -17,11 +17,11 @@ public class S3KursunScript : MonoBehaviour
             // The obstacle's colour can still be read after it has switched off.
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, collision.gameObject.GetComponent<SpriteRenderer>().color);
             // The shot ends at the first obstacle it breaks.
-            OnDisable();
+            Kapat();
         }
     }
 
-    private void OnDisable()
+    private void Kapat()
     {
         gameObject.SetActive(false);
     }

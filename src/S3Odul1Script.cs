@@ -22,11 +22,11 @@ public class S3Odul1Script : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         if (other.gameObject.CompareTag(playerTagS))
-        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul1x2XPAc(); OnDisable(); }
+        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul1x2XPAc(); Kapat(); }
 
         if (other.gameObject.CompareTag(supurmeTagS))
-        { OnDisable(); }
+        { Kapat(); }
     }
-    void OnDisable()
+    void Kapat()
     { gameObject.SetActive(false); }
 }

@@ -21,11 +21,11 @@ public class S3Odul2Script : MonoBehaviour
     {
         // Player contact grants double score, and the particle effect takes this item's colour.
         if (other.gameObject.CompareTag(playerTagS))
-        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul2X2ScoreAc(); OnDisable(); }
+        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul2X2ScoreAc(); Kapat(); }
 
         if (other.gameObject.CompareTag(supurmeTagS))
-        { OnDisable(); }
+        { Kapat(); }
     }
-    void OnDisable()
+    void Kapat()
     { gameObject.SetActive(false); }
 }

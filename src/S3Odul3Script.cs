@@ -20,12 +20,12 @@ public class S3Odul3Script : MonoBehaviour
     {
         // The particle effect reads this item's colour, so it is shown before the item is hidden.
         if (other.gameObject.CompareTag(playerTagS))
-        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul3KursunAc(); OnDisable(); }
+        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul3KursunAc(); Kapat(); }
 
         // Sweeper contact hides the item with no effect and no reward.
         if (other.gameObject.CompareTag(supurmeTagS))
-        { OnDisable(); }
+        { Kapat(); }
     }
-    void OnDisable()
+    void Kapat()
     { gameObject.SetActive(false); }
 }

@@ -21,12 +21,12 @@ public class S3Odul4Script : MonoBehaviour
         // The item is deactivated rather than destroyed, so it can be enabled again later with a
         // new colour.
         if (other.gameObject.CompareTag(playerTagS))
-        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul4OlumsuzlukAc(); OnDisable(); }
+        { ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color); S3OdulControlScript.s3OdulControl.Odul4OlumsuzlukAc(); Kapat(); }
 
         // The sweeper only hides the item; no bonus is granted.
         if (other.gameObject.CompareTag(supurmeTagS))
-        { OnDisable(); }
+        { Kapat(); }
     }
-    void OnDisable()
+    void Kapat()
     { gameObject.SetActive(false); }
 }

@@ -11,18 +11,18 @@ public class S4BuyukKursunScript : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(kursunKaldirmaTagS))
         {
-            OnDisable();
+            Kapat();
         }
         if (collision.gameObject.CompareTag(engelTagS))
         {
             // Clearing through EngelKapat awards XP and score; the bullet is spent on the first
             // obstacle it hits.
             collision.gameObject.GetComponent<S4EngelScript>().EngelKapat();
-            OnDisable();
+            Kapat();
         }
     }
 
-    void OnDisable()
+    void Kapat()
     {
         gameObject.SetActive(false);
     }

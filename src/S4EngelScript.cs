@@ -21,7 +21,7 @@ public class S4EngelScript : MonoBehaviour
 
         if (other.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
 
         if (other.gameObject.CompareTag(playerTagS))
@@ -72,9 +72,9 @@ public class S4EngelScript : MonoBehaviour
         }
         ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, gameObject.GetComponent<SpriteRenderer>().color);
         ParticleControlScript.particleControl.BuyukKareParticleGoster(gameObject.transform, mySprtireRend.color);
-        OnDisable();
+        Kapat();
     }
-    public void OnDisable()
+    public void Kapat()
     {
         gameObject.SetActive(false);
     }

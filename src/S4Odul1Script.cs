@@ -31,16 +31,16 @@ public class S4Odul1Script : MonoBehaviour
         {
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color);
             S4OdulControlScript.s4OdulControl.Odul1x2XPAc();
-            OnDisable();
+            Kapat();
         }
         if (other.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
 
     }
 
-    void OnDisable()
+    void Kapat()
     {
         gameObject.SetActive(false);
     }

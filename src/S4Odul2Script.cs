@@ -30,16 +30,16 @@ public class S4Odul2Script : MonoBehaviour
         {
             ParticleControlScript.particleControl.ParticleGoster(gameObject.transform, mySpriteRend.color);
             S4OdulControlScript.s4OdulControl.Odul3BuyukKursunAc();
-            OnDisable();
+            Kapat();
         }
         if (other.gameObject.CompareTag(supurmeTagS))
         {
-            OnDisable();
+            Kapat();
         }
 
     }
 
-    void OnDisable()
+    void Kapat()
     {
         gameObject.SetActive(false);
     }

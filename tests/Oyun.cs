@@ -47,8 +47,12 @@ static class Oyun
         Program.Baslat();
     }
 
-    /// <summary>A script that threw during the test fails it, as the engine's log would show.</summary>
-    public static void HataOlmadi() => Assert.Equal("", Hatalar.ToString());
+    /// <summary>A script that threw or an engine error during the test fails it, as the engine's log would show.</summary>
+    public static void HataOlmadi()
+    {
+        Assert.Equal("", Hatalar.ToString());
+        Assert.DoesNotContain("[Error]", Cikti.ToString());
+    }
 
     public static void Tikla(string ad) => Assert.True(Program.Tikla(ad), ad + " is not shown");
 

@@ -205,8 +205,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>As in the engine, an object's own OnEnable or OnDisable cannot switch it again.</summary>
         internal static void AktiflikAyarla(GameObject nesne, bool aktif)
         {
+            if (nesne.degisiyor)
+            {
+                Debug.LogError("GameObject is already being activated or deactivated.");
+                return;
+            }
             if (nesne.aktif == aktif)
             {
                 return;
@@ -229,6 +235,7 @@ namespace UnityEngine
 
         static void Etkinlestir(GameObject nesne)
         {
+            nesne.degisiyor = true;
             foreach (Component bilesen in nesne.bilesenler.ToList())
             {
                 if (bilesen is MonoBehaviour betik && Canli(nesne))
@@ -251,11 +258,13 @@ namespace UnityEngine
                     Etkinlestir(cocuk.gameObject);
                 }
             }
+            nesne.degisiyor = false;
         }
 
         /// <summary>OnDisable on the object and its children; their coroutines end.</summary>
         static void Devredisi(GameObject nesne)
         {
+            nesne.degisiyor = true;
             foreach (Component bilesen in nesne.bilesenler.ToList())
             {
                 if (bilesen is MonoBehaviour betik)
@@ -271,6 +280,7 @@ namespace UnityEngine
                     Devredisi(cocuk.gameObject);
                 }
             }
+            nesne.degisiyor = false;
         }
 
         internal static void EtkinlikDegisti(Behaviour bilesen)

@@ -40,7 +40,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform;
         internal List<Component> bilesenler = new List<Component>();
-        internal bool aktif = true, korunur, yokEdildi;
+        internal bool aktif = true, korunur, yokEdildi, degisiyor;
 
         public GameObject(string name)
         {
