@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 
@@ -52,6 +53,15 @@ public class GameButScript : MonoBehaviour
     public void ResumeBut()
     {
         PausePanelAnimator.Play(PauseAnimCik);
+        StartCoroutine(PausePanelKapama());
+    }
+
+    IEnumerator PausePanelKapama()
+    {
+        // The panel closes and time starts again once the exit animation has played in real time.
+        yield return StartCoroutine(YeniCoroutine.GercekZamaniBekle(beklemeSuresi));
+        PausePanel.SetActive(false);
+        Time.timeScale = 1;
     }
 
     public void PausePanelAc(int deger)
