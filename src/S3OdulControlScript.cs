@@ -237,8 +237,8 @@ public class S3OdulControlScript : MonoBehaviour
     IEnumerator x2XpKapa()
     {
         yield return odulBeklemeSuresi;
-        // Clears the shared shown-flag even if another boost is still running.
-        odulGosterildiBool = false;
+        // The shared shown-flag stays set while another boost is still running.
+        odulGosterildiBool = x2ScoreBool || kursunBool || olumsuzlukBool;
         x2XpKazanBool = false;
         x2XPGostergeObj.SetActive(false);
         arttirilacakXp = arttirilacakXp / 2;
@@ -262,7 +262,7 @@ public class S3OdulControlScript : MonoBehaviour
     IEnumerator x2ScoreKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || kursunBool || olumsuzlukBool;
         x2ScoreBool = false;
         x2ScoreGostergeObj.SetActive(false);
         arttirlacakScore = arttirlacakScore / 2;
@@ -277,17 +277,15 @@ public class S3OdulControlScript : MonoBehaviour
             kursunBool = true;
             kursunGostergeObj.SetActive(true);
             PauseScript.pause.SureBaslat();
+            StartCoroutine(KursunKapa());
         }
-        // Unlike the first two boosts, this coroutine starts even when the boost is already
-        // active.
-        StartCoroutine(KursunKapa());
 
     }
 
     IEnumerator KursunKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || x2ScoreBool || olumsuzlukBool;
         kursunBool = false;
         kursunGostergeObj.SetActive(false);
         PauseScript.pause.SureDurdur();
@@ -305,16 +303,14 @@ public class S3OdulControlScript : MonoBehaviour
             // shows it.
             playerBoxCollider2D.enabled = false;
             PauseScript.pause.SureBaslat();
+            StartCoroutine(OlumsuzlukKapa());
         }
-        // As with bullets, this runs on every pickup, so several timers can be running and the
-        // first to finish ends the effect.
-        StartCoroutine(OlumsuzlukKapa());
     }
 
     IEnumerator OlumsuzlukKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || x2ScoreBool || kursunBool;
         olumsuzlukBool = false;
         olumsuzlukGostergeObj.SetActive(false);
         playerZirhObj.SetActive(false);

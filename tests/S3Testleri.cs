@@ -127,6 +127,20 @@ public class S3Testleri : IDisposable
     }
 
     [Fact]
+    public void ASecondBulletPickupDuringTheBoostLeavesNoTimerToEndALaterOne()
+    {
+        Oyun.Baslat();
+        Oyun.SahneAc("S3");
+        Oyun.OdulTopla("Odul3Kursun");
+        Oyun.Bekle(4.5f);
+        Oyun.OdulTopla("Odul3Kursun");
+        Assert.True(Oyun.Bekle(() => !Oyun.Gorunuyor("KursunIcon"), 11));
+        Oyun.OdulTopla("Odul3Kursun");
+        Oyun.Bekle(6);
+        Assert.True(Oyun.Gorunuyor("KursunIcon") && Oyun.Gorunuyor("OdulSure"));
+    }
+
+    [Fact]
     public void PauseResumesAndReResumePutsThePlayerBackHigherSpendingALife()
     {
         Oyun.Baslat();
