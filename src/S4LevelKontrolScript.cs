@@ -158,9 +158,13 @@ public class S4LevelKontrolScript : MonoBehaviour
         {
             PlayerPrefs.SetInt(levelKayitS, levelKayitDegiskeni);
         }
-        // XP step is recomputed from 5 here, which drops any active double-XP multiplier until its
-        // timer halves the fresh value.
+        // XP step is recomputed from 5 here and doubled again while double XP is active, so its
+        // timer halves it back to the new level's step.
         ArttirilacakXpDegeriniLeveleGoreAyarla();
+        if (S4OdulControlScript.s4OdulControl.x2XpKazanBool)
+        {
+            ArttirilacakXpDegeri = ArttirilacakXpDegeri * 2;
+        }
         LeveleGoreHizVeSpawnDegerleriAyarla();
         RenkMaxDegeriAyarla();
         LeveleGoreButonlariAyarla();

@@ -149,6 +149,18 @@ public class S4S5Testleri : IDisposable
     }
 
     [Fact]
+    public void ALevelUpDuringDoubleXpKeepsItDoubledAndItsEndRestoresTheLevelsStep()
+    {
+        Oyun.Baslat();
+        Oyun.SahneAc("S4");
+        Oyun.OdulTopla("Odul1x2XP");
+        S4LevelKontrolScript.s4LevelKontrol.XPArttir(1000);
+        Assert.Equal(9.9f, S4LevelKontrolScript.s4LevelKontrol.ArttirilacakXpDegeri, 3);
+        Assert.True(Oyun.Bekle(() => RengiTut() && !Oyun.Gorunuyor("x2XPIcon"), 16));
+        Assert.Equal(4.95f, S4LevelKontrolScript.s4LevelKontrol.ArttirilacakXpDegeri, 3);
+    }
+
+    [Fact]
     public void TheCameraShowsTenBySixteenWhateverTheScreenShape()
     {
         Oyun.Baslat();
