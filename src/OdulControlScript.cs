@@ -41,8 +41,7 @@ public class OdulControlScript : MonoBehaviour
     private WaitForSeconds odulBeklemeSuresi = new WaitForSeconds(15f);
 
     /// <summary>
-    /// Shared by all rewards: when two overlap, whichever ends first clears it even though the
-    /// other is still running.
+    /// Shared by all rewards: set while any of them is running.
     /// </summary>
     [HideInInspector] public bool odulGosterildiBool;
     [HideInInspector] public bool x2XpKazanBool;
@@ -226,7 +225,7 @@ public class OdulControlScript : MonoBehaviour
     private IEnumerator x2XpKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2FireBool || buyukKursunBool || olumsuzlukBool;
         x2XpKazanBool = false;
         x2XPGostergeObj.SetActive(false);
         PauseScript.pause.SureDurdur();
@@ -249,7 +248,7 @@ public class OdulControlScript : MonoBehaviour
     private IEnumerator x2FireKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || buyukKursunBool || olumsuzlukBool;
         x2FireBool = false;
         x2FireGostergeObj.SetActive(false);
         S1LevelKontrolScript.s1LevelKontrol.kursunHasari /= 2;
@@ -270,7 +269,7 @@ public class OdulControlScript : MonoBehaviour
     private IEnumerator BuyukKursunKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || x2FireBool || olumsuzlukBool;
         buyukKursunBool = false;
         buyukKursunGostergeObj.SetActive(false);
         PauseScript.pause.SureDurdur();
@@ -294,7 +293,7 @@ public class OdulControlScript : MonoBehaviour
     private IEnumerator OlumsuzlukKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || x2FireBool || buyukKursunBool;
         olumsuzlukBool = false;
         olumsuzlukGostergeObj.SetActive(false);
         playerZirhObj.SetActive(false);

@@ -189,8 +189,7 @@ public class S4OdulControlScript : MonoBehaviour
 
     public void Odul1x2XPAc()
     {
-        // A second pickup while active does not stack the effect but still starts another close
-        // timer, so the earliest timer ends the effect.
+        // A second pickup while active does not stack the effect or start another close timer.
         if (!x2XpKazanBool)
         {
             odulGosterildiBool = true;
@@ -200,16 +199,15 @@ public class S4OdulControlScript : MonoBehaviour
             // to halve the value.
             S4LevelKontrolScript.s4LevelKontrol.oduleGoreXPAyarla();
             PauseScript.pause.SureBaslat();
+            StartCoroutine(x2XpKapa());
         }
-
-        StartCoroutine(x2XpKapa());
     }
 
     IEnumerator x2XpKapa()
     {
         yield return odulBeklemeSuresi;
-        // Shared flag is cleared here even if another reward is still running.
-        odulGosterildiBool = false;
+        // The shared flag stays set while another reward is still running.
+        odulGosterildiBool = buyukKursunBool || olumsuzlukBool;
         x2XpKazanBool = false;
         x2XPGostergeObj.SetActive(false);
         PauseScript.pause.SureDurdur();
@@ -223,15 +221,14 @@ public class S4OdulControlScript : MonoBehaviour
             buyukKursunBool = true;
             buyukKursunGostergeObj.SetActive(true);
             PauseScript.pause.SureBaslat();
+            StartCoroutine(BuyukKursunKapa());
         }
-
-        StartCoroutine(BuyukKursunKapa());
     }
     
     IEnumerator BuyukKursunKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || olumsuzlukBool;
         buyukKursunBool = false;
         buyukKursunGostergeObj.SetActive(false);
         PauseScript.pause.SureDurdur();
@@ -252,15 +249,14 @@ public class S4OdulControlScript : MonoBehaviour
             playerCircleCollider2D.enabled = false;
             
             PauseScript.pause.SureBaslat();
+            StartCoroutine(OlumsuzlukKapa());
         }
-
-        StartCoroutine(OlumsuzlukKapa());
     }
     
     IEnumerator OlumsuzlukKapa()
     {
         yield return odulBeklemeSuresi;
-        odulGosterildiBool = false;
+        odulGosterildiBool = x2XpKazanBool || buyukKursunBool;
         olumsuzlukBool = false;
         olumsuzlukGostergeObj.SetActive(false);
         playerZirhObj.SetActive(false);
