@@ -30,7 +30,7 @@ public class ReklamKontrolScript : MonoBehaviour
         // Keeps the screen awake during play.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         ReklamGostermeInt = 0;
-        BannerReklamAl();
+        if (bannerReklam == null) { BannerReklamAl(); }
         InterstitialReklamAl();
     }
     void OnEnable()
@@ -100,7 +100,7 @@ public class ReklamKontrolScript : MonoBehaviour
         {
             reklamKontrol.InterstitialReklamAl();
         }
-        reklamKontrol.StopCoroutine(reklamKontrol.InsterstitialCoroutine());
+        reklamKontrol.StopAllCoroutines();
         reklamKontrol.StartCoroutine(reklamKontrol.InsterstitialCoroutine());
     }
     /// <summary>

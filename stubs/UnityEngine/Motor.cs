@@ -270,7 +270,7 @@ namespace UnityEngine
                 if (bilesen is MonoBehaviour betik)
                 {
                     Kapat(betik);
-                    rutinler.ForEach(r => r.bitti |= r.sahip == betik);
+                    RutinleriDurdur(betik);
                 }
             }
             foreach (Transform cocuk in nesne.transform.cocuklar.ToList())
@@ -415,7 +415,7 @@ namespace UnityEngine
             return yeni;
         }
 
-        internal static void RutinDurdur(IEnumerator rutin) => rutinler.ForEach(r => r.bitti |= r.rutin == rutin);
+        internal static void RutinleriDurdur(MonoBehaviour sahip) => rutinler.ForEach(r => r.bitti |= r.sahip == sahip);
 
         static void Ilerlet(Coroutine rutin)
         {

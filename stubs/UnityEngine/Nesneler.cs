@@ -158,7 +158,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Motor.RutinBaslat(this, routine);
 
-        public void StopCoroutine(IEnumerator routine) => Motor.RutinDurdur(routine);
+        public void StopAllCoroutines() => Motor.RutinleriDurdur(this);
     }
 
     public class YieldInstruction
