@@ -102,11 +102,11 @@ public class FBManagerScript : MonoBehaviour
         else if (!string.IsNullOrEmpty(sonuc.PostId))
         {
             Debug.Log(sonuc.PostId);
+            CanKontrolScript.canKontrol.EkstraCanArttir();
         }
         else
         {
-            // An extra life is granted only in this branch, when there is no error, no cancel and
-            // no PostId.
+            // A share with no error and no cancel grants an extra life, with or without a PostId.
             Debug.Log("Paylasim Yapıldı");
             CanKontrolScript.canKontrol.EkstraCanArttir();
         }
