@@ -17,7 +17,7 @@ public class S3Odul1Script : MonoBehaviour
     float RastFloat()
     {
         // Each channel lies between 0.2 and 1, so the darkest possible colour is (0.2, 0.2, 0.2).
-        float alpha = Random.Range(0.2f, 1f); return alpha;
+        return Random.Range(0.2f, 1f);
     }
     void OnTriggerEnter2D(Collider2D other)
     {

@@ -15,7 +15,7 @@ public class S3Odul2Script : MonoBehaviour
     float RastFloat()
     {
         // This value fills the red, green and blue channels; alpha keeps the Color default of 1.
-        float alpha = Random.Range(0.2f, 1f); return alpha;
+        return Random.Range(0.2f, 1f);
     }
     void OnTriggerEnter2D(Collider2D other)
     {

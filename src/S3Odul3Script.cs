@@ -14,7 +14,7 @@ public class S3Odul3Script : MonoBehaviour
     }
     float RastFloat()
     {
-        float alpha = Random.Range(0.2f, 1f); return alpha;
+        return Random.Range(0.2f, 1f);
     }
     void OnTriggerEnter2D(Collider2D other)
     {
