@@ -71,11 +71,11 @@ public class S4KursunControlScript : MonoBehaviour
                 listKursun1[i].transform.position = kursunCikisNoktasi1.position;
                 listKursun1[i].transform.rotation = Quaternion.identity;
                 
-                var colorOverModule = listKursun1[i].transform.GetChild(0).
+                var main = listKursun1[i].transform.GetChild(0).
                     GetComponent<ParticleSystem>().main;
 
                 // Each bullet gets a random particle colour, every channel in 0 to 1.
-                colorOverModule.startColor = new Color(RastFloat(), RastFloat(),RastFloat());
+                main.startColor = new Color(RastFloat(), RastFloat(),RastFloat());
                 
                 // Velocity is set after activation so the body is live when it receives the upward
                 // speed.
