@@ -29,35 +29,25 @@ public class EngelScript : MonoBehaviour
 
     void RastgeleRenkBelirle()
     {
-        mySpriteRend.color = new Color(Float1(), Float2(), 0f, 1f);
+        mySpriteRend.color = new Color(KirmiziDeger(), YesilDeger(), 0f, 1f);
     }
 
     /// <summary>
     /// The red share is the number's fraction of the maximum. For example, 25 with a maximum of 100
     /// gives 0.25.
     /// </summary>
-    float Float1()
+    float KirmiziDeger()
     {
-        float result;
-
-        result = belirlenenSayi / S1LevelKontrolScript.s1LevelKontrol.renkIcınMaxDeger;
-
-        return result;
+        return belirlenenSayi / S1LevelKontrolScript.s1LevelKontrol.renkIcınMaxDeger;
     }
 
     /// <summary>
-    /// Green is 1 - Float1, so 25 of 100 gives 0.75. Small numbers look green and large ones look
-    /// red.
+    /// Green is 1 - KirmiziDeger, so 25 of 100 gives 0.75. Small numbers look green and large ones
+    /// look red.
     /// </summary>
-    float Float2()
+    float YesilDeger()
     {
-        float result;
-
-        result = Float1() - 1;
-
-        result = result * -1;
-
-        return result;
+        return (KirmiziDeger() - 1) * -1;
     }
 
     void RastgeleSayiBelirle()
@@ -73,11 +63,7 @@ public class EngelScript : MonoBehaviour
 
     float RastgeleInt()
     {
-        float result;
-
-        result = Random.Range(S1LevelKontrolScript.s1LevelKontrol.renkIcinMinDeger, S1LevelKontrolScript.s1LevelKontrol.renkIcınMaxDeger);
-
-        return result;
+        return Random.Range(S1LevelKontrolScript.s1LevelKontrol.renkIcinMinDeger, S1LevelKontrolScript.s1LevelKontrol.renkIcınMaxDeger);
     }
 
     void SayiYazdir(float deger)
